@@ -50,7 +50,7 @@ namespace Asus_OSD_Themer.Tests
         }
 
         /// <summary>Starts a timer that hands the first open form that matches to act, once.</summary>
-        private static Timer When(Func<Form, bool> match, Action<Form> act)
+        private static void When(Func<Form, bool> match, Action<Form> act)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -63,7 +63,6 @@ namespace Asus_OSD_Themer.Tests
                 }
             };
             timer.Start();
-            return timer;
         }
 
         /// <summary>Answers the next dialog with that title by pressing one of its buttons, after typing a file name if one is given.</summary>
@@ -168,7 +167,7 @@ namespace Asus_OSD_Themer.Tests
             frmMain form = Open(file);
             string title = null;
             Size size = Size.Empty;
-            Timer preview = When(f => f is frmImagePreview, f =>
+            When(f => f is frmImagePreview, f =>
             {
                 title = f.Text;
                 size = Get<PictureBox>(f, "picPreview").Size;
@@ -178,7 +177,6 @@ namespace Asus_OSD_Themer.Tests
             Assert.Null(title);
 
             Get<ListBox>(form, "lstMain").SelectedIndex = 0;
-            preview.Start();
             Call(form, "picMain_Click");
 
             Assert.Equal("LOGO", title);
