@@ -118,8 +118,7 @@ namespace Asus_OSD_Themer
                 Bitmap bmp = new Bitmap(1, 1);
                 MemoryStream ms = new MemoryStream();
                 bmp.Save(ms, ImageFormat.Png);
-                byte[] data = ms.ToArray();
-                newRes.Data = data;
+                newRes.Data = ms.ToArray();
                 newRes.SaveTo(txtFile.Text);
                 embeddedResources[lstMain.SelectedIndex] = newRes;
                 showInfo();
@@ -174,8 +173,7 @@ namespace Asus_OSD_Themer
                         new ResourceId("PNG"),
                         res.Language);
                     newRes.Name = res.Name;
-                    string fileName = ofd.FileName;
-                    newRes.Data = fileToByteArray(fileName);
+                    newRes.Data = fileToByteArray(ofd.FileName);
                     newRes.SaveTo(txtFile.Text);
                     embeddedResources[lstMain.SelectedIndex] = newRes;
                     showInfo();
