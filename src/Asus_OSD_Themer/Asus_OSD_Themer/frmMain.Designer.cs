@@ -1,10 +1,5 @@
-using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
-
-using Vestris.ResourceLib;
-using System.Drawing.Imaging;
 
 namespace Asus_OSD_Themer
 {
